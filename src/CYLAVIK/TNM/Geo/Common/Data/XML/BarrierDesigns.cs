@@ -1,0 +1,30 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+namespace CYLAVIK.TNM.Geo.Common.Data.XML
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [SerializableAttribute()]
+    [DesignerCategoryAttribute("code")]
+    public class BarrierDesigns
+    {
+        private BarrierDesign[] barrierDesignField;
+
+        /// <remarks/>
+        [XmlElement("barrierDesign", Form = XmlSchemaForm.Unqualified)]
+        public BarrierDesign[] barrierDesign
+        {
+            get
+            {
+                return this.barrierDesignField;
+            }
+            set
+            {
+                this.barrierDesignField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+namespace CYLAVIK.TNM.Geo.Common.Data.XML
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [SerializableAttribute()]
+    [DesignerCategoryAttribute("code")]
+    public class ItemSet<T>
+    {
+        private T[] itemsField;
+
+        /// <remarks/>
+        [XmlElement("Items", Form = XmlSchemaForm.Unqualified)]
+        public T[] Items
+        {
+            get
+            {
+                return this.itemsField;
+            }
+            set
+            {
+                this.itemsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+namespace CYLAVIK.TNM.Geo.Common.Data.XML
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [SerializableAttribute()]
+    [DesignerCategoryAttribute("code")]
+    public class SavedTriangleData
+    {
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public string Id { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public byte[] Phi_SAvg_NoBarrByte { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public byte[] Phi_SAvgByte { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public double phi_geom { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public double deltaL_energy { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public TrafficEntryType TrafficEntryType { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public int NumTimePeriods { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public byte[] E_traff_h_ffBytes { get; set; }
+
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public string[] BarrierSegmentStartPointIds { get; set; }
+
+        public static byte[] MapToBytes(object input)
+        {
+            byte[] tempBytes;
+            var binaryFormatter = new BinaryFormatter();
+            using (var memStream = new MemoryStream())
+            {
+                binaryFormatter.Serialize(memStream, input);
+                tempBytes = memStream.ToArray();
+            }
+            return tempBytes;
+        }
+
+        public static object MapFromBytes(byte[] input)
+        {
+            object temp;
+            var binaryFormatter = new BinaryFormatter();
+            using (var memStream = new MemoryStream())
+            {
+                memStream.Write(input, 0, input.Length);
+                memStream.Position = 0;
+                temp = binaryFormatter.Deserialize(memStream);
+            }
+            return temp;
+        }
+    }
+}
