@@ -9,7 +9,7 @@ using System.Windows.Controls;
 
 namespace ACTS
 {
-    public class RowNumColumn : GridViewColumn
+    public class RowNumColumn : Telerik.Windows.Controls.GridViewColumn
     {
         public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {

@@ -134,9 +134,8 @@ namespace ACTS.Model {
         /// </summary>
         public string FailedSummaryMessage {
             get {
-                // PrimaryStudy is read unconditionally here, so this message requires a non-null
-                // primary study.
-                StringBuilder sb = new StringBuilder($"    '{PrimaryStudy.StudyName}' - ");
+                // A missing primary study is shown as 'No Study', as a missing secondary one is.
+                StringBuilder sb = new StringBuilder($"    '{PrimaryStudy?.StudyName ?? "No Study"}' - ");
                 if(!IsPassed) {
                     if(SecondaryStudy == null) {
                         // A missing secondary study is reported alone; the software, input and

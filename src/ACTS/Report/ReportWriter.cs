@@ -245,7 +245,7 @@ namespace ACTS.Report
                 header.SetHorizontalAlignment(RadHorizontalAlignment.Center);
                 header.SetValue(resultsHeaderList[col]);
             }
-            resultsWorksheet.Rows[row, 0].SetHeight(new RowHeight(80));
+            resultsWorksheet.Rows[row, row].SetHeight(new RowHeight(80));
 
             // Write results for each receiver within this study pair
             foreach (var results in pair.ReceiverReportExcel)

@@ -164,7 +164,7 @@ namespace ACTS.ViewModel
             // Comparison runs off the UI thread; Status is set back on the UI thread after the
             // await.
             bool passed = await Task.Run(() => Analyze());
-            Status = passed ? Status.Pass : Status.Fail;
+            Status = passed ? Status.Success : Status.Failed;
 
             AddMessage($"Consistency test finished.   {CurrentTime()}{Environment.NewLine}");
             AddMessage($"{testSeparator}{Environment.NewLine}");

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ACTS
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+namespace CYLAVIK.TNM.Geo.Common.Data.XML
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [SerializableAttribute()]
+    [DesignerCategoryAttribute("code")]
+    public class BarrierPoint
+    {
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public string name { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public double theX { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public double theY { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public double theZ { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public float height { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public float nrcLSide { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public float nrcRSide { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public RoadSegmentSet shieldedRoadSegmentSet { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public RoadSegmentSet reflectedRoadSegmentSet { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public bool ForNoiseMitigation { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.CodeDom.Compiler;
+namespace CYLAVIK.TNM.Geo.Common.Data.XML
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [SerializableAttribute()]
+    public enum BarrierTypeEnum
+    {
+        /// <remarks/>
+        Wall,
+
+        /// <remarks/>
+        Berm,
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+namespace CYLAVIK.TNM.Geo.Common.Data.XML
+{
+    /// <remarks/>
+    [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [SerializableAttribute()]
+    [DesignerCategoryAttribute("code")]
+    public class RoadAdjustment
+    {
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public string theRoad { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public string thePoint { get; set; }
+
+        /// <remarks/>
+        [XmlElement(Form = XmlSchemaForm.Unqualified)]
+        public float factor { get; set; }
+    }
+}

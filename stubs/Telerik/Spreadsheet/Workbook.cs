@@ -1,0 +1,140 @@
+// Stand-in for Telerik's spreadsheet model (Telerik Document Processing is served by no
+// registry): a workbook, its sheets and their cells, rows and columns, kept in a ClosedXML
+// workbook. Indexes are zero-based, as in Telerik's model.
+using System;
+using ClosedXML.Excel;
+
+namespace Telerik.Windows.Documents.Spreadsheet.Model
+{
+    public class Workbook
+    {
+        internal XLWorkbook Document { get; } = new XLWorkbook();
+
+        public Workbook()
+        {
+            Worksheets = new WorksheetCollection(this);
+        }
+
+        public WorksheetCollection Worksheets { get; }
+    }
+
+    public class WorksheetCollection
+    {
+        private readonly Workbook workbook;
+
+        internal WorksheetCollection(Workbook workbook)
+        {
+            this.workbook = workbook;
+        }
+
+        public Worksheet Add()
+        {
+            var sheets = workbook.Document.Worksheets;
+            return new Worksheet(sheets.Add($"Sheet{sheets.Count + 1}"));
+        }
+    }
+
+    public class Worksheet
+    {
+        internal Worksheet(IXLWorksheet sheet)
+        {
+            Cells = new Cells(sheet);
+            Rows = new Rows(sheet);
+            Columns = new Columns(sheet);
+            Hyperlinks = new HyperlinkCollection(sheet);
+            ViewState = new WorksheetViewState(sheet);
+            Sheet = sheet;
+        }
+
+        internal IXLWorksheet Sheet { get; }
+
+        public string Name
+        {
+            get { return Sheet.Name; }
+            set { Sheet.Name = value; }
+        }
+
+        public Cells Cells { get; }
+        public Rows Rows { get; }
+        public Columns Columns { get; }
+        public HyperlinkCollection Hyperlinks { get; }
+        public WorksheetViewState ViewState { get; }
+    }
+
+    public class Cells
+    {
+        private readonly IXLWorksheet sheet;
+
+        internal Cells(IXLWorksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public CellSelection this[int row, int column] => this[row, column, row, column];
+
+        /// <summary>
+        /// The range between two corners, in either order.
+        /// </summary>
+        public CellSelection this[int fromRow, int fromColumn, int toRow, int toColumn]
+            => new CellSelection(sheet.Range(
+                Math.Min(fromRow, toRow) + 1, Math.Min(fromColumn, toColumn) + 1,
+                Math.Max(fromRow, toRow) + 1, Math.Max(fromColumn, toColumn) + 1));
+    }
+
+    public class Rows
+    {
+        private readonly IXLWorksheet sheet;
+
+        internal Rows(IXLWorksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public RowSelection this[int fromIndex, int toIndex]
+            => new RowSelection(sheet.Rows(Math.Min(fromIndex, toIndex) + 1, Math.Max(fromIndex, toIndex) + 1));
+    }
+
+    public class Columns
+    {
+        private readonly IXLWorksheet sheet;
+
+        internal Columns(IXLWorksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public ColumnSelection this[int fromIndex, int toIndex]
+            => new ColumnSelection(sheet.Columns(Math.Min(fromIndex, toIndex) + 1, Math.Max(fromIndex, toIndex) + 1));
+    }
+
+    public class HyperlinkCollection
+    {
+        private readonly IXLWorksheet sheet;
+
+        internal HyperlinkCollection(IXLWorksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public void Add(CellIndex cellIndex, HyperlinkInfo hyperlinkInfo)
+        {
+            sheet.Cell(cellIndex.RowIndex + 1, cellIndex.ColumnIndex + 1)
+                .SetHyperlink(new XLHyperlink(hyperlinkInfo.SubAddress, hyperlinkInfo.ScreenTip));
+        }
+    }
+
+    public class WorksheetViewState
+    {
+        private readonly IXLWorksheet sheet;
+
+        internal WorksheetViewState(IXLWorksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public void FreezePanes(int rowsCount, int columnsCount)
+        {
+            sheet.SheetView.Freeze(rowsCount, columnsCount);
+        }
+    }
+}

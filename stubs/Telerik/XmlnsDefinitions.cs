@@ -1,0 +1,4 @@
+// Stand-in for Telerik UI for WPF (served by no registry): the XAML namespace of its controls.
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
