@@ -1,7 +1,6 @@
 // Stand-in for Telerik's spreadsheet model (Telerik Document Processing is served by no
 // registry): a workbook, its sheets and their cells, rows and columns, kept in a ClosedXML
 // workbook. Indexes are zero-based, as in Telerik's model.
-using System;
 using ClosedXML.Excel;
 
 namespace Telerik.Windows.Documents.Spreadsheet.Model
@@ -61,59 +60,55 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public WorksheetViewState ViewState { get; }
     }
 
-    public class Cells
+    /// <summary>
+    /// A part of a worksheet, working on its ClosedXML sheet.
+    /// </summary>
+    public abstract class WorksheetPart
     {
-        private readonly IXLWorksheet sheet;
+        protected readonly IXLWorksheet sheet;
 
-        internal Cells(IXLWorksheet sheet)
+        internal WorksheetPart(IXLWorksheet sheet)
         {
             this.sheet = sheet;
+        }
+    }
+
+    public class Cells : WorksheetPart
+    {
+        internal Cells(IXLWorksheet sheet) : base(sheet)
+        {
         }
 
         public CellSelection this[int row, int column] => this[row, column, row, column];
 
-        /// <summary>
-        /// The range between two corners, in either order.
-        /// </summary>
         public CellSelection this[int fromRow, int fromColumn, int toRow, int toColumn]
-            => new CellSelection(sheet.Range(
-                Math.Min(fromRow, toRow) + 1, Math.Min(fromColumn, toColumn) + 1,
-                Math.Max(fromRow, toRow) + 1, Math.Max(fromColumn, toColumn) + 1));
+            => new CellSelection(sheet.Range(fromRow + 1, fromColumn + 1, toRow + 1, toColumn + 1));
     }
 
-    public class Rows
+    public class Rows : WorksheetPart
     {
-        private readonly IXLWorksheet sheet;
-
-        internal Rows(IXLWorksheet sheet)
+        internal Rows(IXLWorksheet sheet) : base(sheet)
         {
-            this.sheet = sheet;
         }
 
         public RowSelection this[int fromIndex, int toIndex]
-            => new RowSelection(sheet.Rows(Math.Min(fromIndex, toIndex) + 1, Math.Max(fromIndex, toIndex) + 1));
+            => new RowSelection(sheet.Rows(fromIndex + 1, toIndex + 1));
     }
 
-    public class Columns
+    public class Columns : WorksheetPart
     {
-        private readonly IXLWorksheet sheet;
-
-        internal Columns(IXLWorksheet sheet)
+        internal Columns(IXLWorksheet sheet) : base(sheet)
         {
-            this.sheet = sheet;
         }
 
         public ColumnSelection this[int fromIndex, int toIndex]
-            => new ColumnSelection(sheet.Columns(Math.Min(fromIndex, toIndex) + 1, Math.Max(fromIndex, toIndex) + 1));
+            => new ColumnSelection(sheet.Columns(fromIndex + 1, toIndex + 1));
     }
 
-    public class HyperlinkCollection
+    public class HyperlinkCollection : WorksheetPart
     {
-        private readonly IXLWorksheet sheet;
-
-        internal HyperlinkCollection(IXLWorksheet sheet)
+        internal HyperlinkCollection(IXLWorksheet sheet) : base(sheet)
         {
-            this.sheet = sheet;
         }
 
         public void Add(CellIndex cellIndex, HyperlinkInfo hyperlinkInfo)
@@ -123,13 +118,10 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         }
     }
 
-    public class WorksheetViewState
+    public class WorksheetViewState : WorksheetPart
     {
-        private readonly IXLWorksheet sheet;
-
-        internal WorksheetViewState(IXLWorksheet sheet)
+        internal WorksheetViewState(IXLWorksheet sheet) : base(sheet)
         {
-            this.sheet = sheet;
         }
 
         public void FreezePanes(int rowsCount, int columnsCount)
