@@ -73,7 +73,7 @@ namespace ACTS.Tests
         }
 
         [Fact]
-        public void AReceiverMissingFromTheOtherStudyFailsTheResults()
+        public void AReceiverOrItsLevelsMissingFromTheOtherStudyFailTheResults()
         {
             StudyPair pair = Compare(null, p => p.receivers.receiver[1].name = "Rec9");
 
@@ -81,6 +81,11 @@ namespace ACTS.Tests
             Assert.Equal(new[] { "Rec2", StudyPair.NA }, pair.ReceiverReportExcel[1].Take(2));
             Assert.Equal(new[] { StudyPair.NA, "Rec9" }, pair.ReceiverReportExcel[2].Take(2));
             Assert.Equal(StudyPair.NA, pair.ReceiverReportExcel[2][8]);
+
+            StudyPair noLevels = Compare(null, p => p.receivers.receiver[0].ReceiverResults = null);
+            Assert.Equal(StudyPair.False, noLevels.ReceiverReportExcel[0][8]);
+            Assert.False(noLevels.ResultsPassed);
+            Assert.False(noLevels.IsPassed);
         }
 
         [Fact]
@@ -141,6 +146,11 @@ namespace ACTS.Tests
             Assert.Equal(new[] { "Roadway 'R1' r1 Traffic Traffic Type" }, Fields(pair));
             Assert.Equal(new[] { "Roadway 'R1' r1 Traffic Van Speed" },
                 Fields(Compare(null, p => p.roadways.roadway[0].points.point[0].myTraffic.vehicleFlowSet[1].leqVAverageSpeed = 60)));
+
+            // A user-defined vehicle slot that the primary study's vehicle list doesn't name keeps its slot name.
+            Action<Project> other2 = p => p.roadways.roadway[0].points.point[0].myTraffic.vehicleFlowSet[1].vehicleType = VehicleEnum.Other2;
+            Assert.Equal(new[] { "Roadway 'R1' r1 Traffic Other2 Speed" },
+                Fields(Compare(other2, p => { other2(p); p.roadways.roadway[0].points.point[0].myTraffic.vehicleFlowSet[1].leqVAverageSpeed = 60; })));
         }
 
         [Fact]

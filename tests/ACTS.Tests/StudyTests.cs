@@ -54,11 +54,13 @@ namespace ACTS.Tests
         }
 
         [Fact]
-        public void SavedTriangleBytesGiveBackTheirValues()
+        public void SavedTriangleBytesGiveBackTheirNumbersAndNothingElse()
         {
             byte[] bytes = SavedTriangleData.MapToBytes(new[] { 1.5, -2.25 });
 
             Assert.Equal(new[] { 1.5, -2.25 }, (double[])SavedTriangleData.MapFromBytes(bytes));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(
+                () => SavedTriangleData.MapFromBytes(SavedTriangleData.MapToBytes(new System.Version(1, 2))));
         }
     }
 }

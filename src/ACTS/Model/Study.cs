@@ -13,8 +13,9 @@ namespace ACTS.Model
     {
         // possible update value
         public const string Undefined = "Undefined";
-        // cached project values
+        // cached project values, read once
         private Project project;
+        private bool projectRead;
         // study property 
         public string StudyName { get; }
         // root folder for ACTS
@@ -38,9 +39,10 @@ namespace ACTS.Model
         {
             get
             {
-                if (project == null)
+                if (!projectRead)
                 {
                     project = ReadStudy();
+                    projectRead = true;
                 }
                 return project;
             }
@@ -74,7 +76,7 @@ namespace ACTS.Model
             {
                 int start = text.IndexOf(versionStr) + versionStr.Length;
                 int end = text.IndexOf(versionEndStr, start);
-                Version = text.Substring(start, end - start);
+                Version = end < 0 ? Undefined : text.Substring(start, end - start);
             }
             else
             {

@@ -844,9 +844,9 @@ namespace ACTS.Model {
         private string UDVTypeToString(VehicleEnum vehicleType) {
             UserDefinedVehicles udvs = PrimaryStudy.Project.UDV;
             // The name is looked up by vehicle type among the primary study's user-defined
-            // vehicles. With no user-defined vehicles, the enum name is shown instead.
+            // vehicles. With none of that type, the enum name is shown instead.
             return udvs.vehicle != null && udvs.vehicle.Length != 0 ?
-                udvs.vehicle.First(v => v.vehType == vehicleType).name
+                udvs.vehicle.FirstOrDefault(v => v.vehType == vehicleType)?.name ?? vehicleType.ToString()
                     : vehicleType.ToString();
         }
         /// <summary>
@@ -986,9 +986,9 @@ namespace ACTS.Model {
                     }
                 }
                 else {
-                    // Missing secondary levels mark this receiver row "No" but leave ResultsPassed
-                    // unchanged.
+                    // Missing secondary levels mark this receiver row "No" and fail the results.
                     output = False;
+                    ResultsPassed = false;
                 }
             }
             return output;

@@ -66,8 +66,8 @@ namespace ACTS.ViewModel
             TooltipDown = "Move DOWN selected " + st + " study";
             TooltipDelete = "Remove selected " + st + " study from the comparison list";
             Studies = new RadObservableCollection<Study>();
-            // Keeps StudiesExist, ShowMoveButton, the list header and the Clear command in step
-            // with every add, remove and move.
+            // Keeps StudiesExist, ShowMoveButton, the list header and the Clear and Move commands
+            // in step with every add, remove and move.
             Studies.CollectionChanged += Studies_CollectionChanged;
             ClearListCmd = new DelegateCommand(ClearStudyList, CanClearStudyList);
             SelectStudiesCmd = new DelegateCommand(SelectStudies);
@@ -192,8 +192,22 @@ namespace ACTS.ViewModel
         public void PopulateStudiesFromFolder(string folderName)
         {
             // Searches every subfolder, so all .xml files under the chosen root are loaded, each
-            // tagged with that root.
-            var studyFiles = System.IO.Directory.GetFiles(folderName, "*.xml", System.IO.SearchOption.AllDirectories);
+            // tagged with that root. A folder without read access is skipped with its subfolders.
+            var studyFiles = new List<string>();
+            var folders = new Queue<string>(new[] { folderName });
+            while (folders.Count > 0)
+            {
+                string folder = folders.Dequeue();
+                try
+                {
+                    studyFiles.AddRange(System.IO.Directory.GetFiles(folder, "*.xml"));
+                    foreach (string subfolder in System.IO.Directory.GetDirectories(folder))
+                        folders.Enqueue(subfolder);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
             PopulateStudies(studyFiles, folderName);
         }
 
@@ -213,6 +227,7 @@ namespace ACTS.ViewModel
             // re-read Studies.
             StudiesChanged?.Invoke(this, null);
             (ClearListCmd as DelegateCommand)?.InvalidateCanExecute();
+            (MoveStudyCmd as DelegateCommand)?.InvalidateCanExecute();
         }
 
         private void SelectStudies(object obj)

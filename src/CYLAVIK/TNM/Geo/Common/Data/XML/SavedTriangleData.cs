@@ -2,6 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -56,7 +57,8 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
         public static object MapFromBytes(byte[] input)
         {
             object temp;
-            var binaryFormatter = new BinaryFormatter();
+            // The bytes hold arrays of numbers, so the binder refuses every other type the file names.
+            var binaryFormatter = new BinaryFormatter { Binder = new NumberArrayBinder() };
             using (var memStream = new MemoryStream())
             {
                 memStream.Write(input, 0, input.Length);
@@ -64,6 +66,20 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
                 temp = binaryFormatter.Deserialize(memStream);
             }
             return temp;
+        }
+
+        private sealed class NumberArrayBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = assemblyName == typeof(double).Assembly.FullName ? typeof(double).Assembly.GetType(typeName) : null;
+                Type element = type;
+                while (element != null && element.IsArray)
+                    element = element.GetElementType();
+                if (element == null || !element.IsPrimitive)
+                    throw new SerializationException($"Saved triangle data can't hold the type '{typeName}'.");
+                return type;
+            }
         }
     }
 }
