@@ -49,7 +49,7 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
 
         private BarrierPointSet pointsField;
 
-        private int featureIdFeature;
+        private int featureIdField;
 
         private FeatureType featureTypeField;
 
@@ -58,11 +58,11 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
         {
             get
             {
-                return featureIdFeature;
+                return featureIdField;
             }
             set
             {
-                featureIdFeature = value;
+                featureIdField = value;
             }
         }
 

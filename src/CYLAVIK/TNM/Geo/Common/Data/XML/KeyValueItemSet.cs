@@ -7,7 +7,7 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
     [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [SerializableAttribute()]
     [DesignerCategoryAttribute("code")]
-    public class KeyValueItemSet<Key, Value> : ItemSet<SerializableKeyValyePair<Key, Value>>
+    public class KeyValueItemSet<Key, Value> : ItemSet<SerializableKeyValuePair<Key, Value>>
     {
     }
 }

@@ -44,28 +44,24 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
 
         public static byte[] MapToBytes(object input)
         {
-            byte[] tempBytes;
             var binaryFormatter = new BinaryFormatter();
             using (var memStream = new MemoryStream())
             {
                 binaryFormatter.Serialize(memStream, input);
-                tempBytes = memStream.ToArray();
+                return memStream.ToArray();
             }
-            return tempBytes;
         }
 
         public static object MapFromBytes(byte[] input)
         {
-            object temp;
             // The bytes hold arrays of numbers, so the binder refuses every other type the file names.
             var binaryFormatter = new BinaryFormatter { Binder = new NumberArrayBinder() };
             using (var memStream = new MemoryStream())
             {
                 memStream.Write(input, 0, input.Length);
                 memStream.Position = 0;
-                temp = binaryFormatter.Deserialize(memStream);
+                return binaryFormatter.Deserialize(memStream);
             }
-            return temp;
         }
 
         private sealed class NumberArrayBinder : SerializationBinder

@@ -9,7 +9,7 @@ namespace CYLAVIK.TNM.Geo.Common.Data.XML
     [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [SerializableAttribute()]
     [DesignerCategoryAttribute("code")]
-    public class SerializableKeyValyePair<K, V>
+    public class SerializableKeyValuePair<K, V>
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified)]
         public K Name { get; set; }
