@@ -184,7 +184,7 @@ namespace ACTS.Report
                 return;
 
             Worksheet resultsWorksheet = reportWorkbook.Worksheets.Add();
-            resultsWorksheet.Name = $"{ResultsReportName(pair.PairID)}";
+            resultsWorksheet.Name = ResultsReportName(pair.PairID);
 
             int row = 0;
 
@@ -226,7 +226,7 @@ namespace ACTS.Report
                 neutral.SetValue("Delta tolerance:");
             }
             resultsWorksheet.Cells[row, 1, row, 2].Merge();
-            resultsWorksheet.Cells[row, 3].SetValue($"{0.5} dB");
+            resultsWorksheet.Cells[row, 3].SetValue($"{StudyPair.NoiseTolerance} dB");
 
             // The three info rows are merged across to column 20 so long paths are not cut off,
             // and column 0 is merged down to form one tall Back link cell.
@@ -268,7 +268,7 @@ namespace ACTS.Report
                     {
                         if (double.TryParse(value, out double deltaValue))
                         {
-                            current.SetForeColor(Math.Abs(deltaValue) < 0.5 ? greenColor : redColor);
+                            current.SetForeColor(Math.Abs(deltaValue) < StudyPair.NoiseTolerance ? greenColor : redColor);
                         }
                     }
                 }
@@ -287,7 +287,7 @@ namespace ACTS.Report
                 return;
 
             Worksheet inputErrorsWorksheet = reportWorkbook.Worksheets.Add();
-            inputErrorsWorksheet.Name = $"{ErrorReportName(pair.PairID)}";
+            inputErrorsWorksheet.Name = ErrorReportName(pair.PairID);
 
             int row = 0;
 
@@ -322,7 +322,7 @@ namespace ACTS.Report
 
             inputErrorsWorksheet.Cells[0, 0, row, 0].Merge();
             inputErrorsWorksheet.Cells[0, 2, row, 20].MergeAcross();
-            // The table header lands on row 5 (sheet row 5) and the first mismatch on A6, which is
+            // The table header lands on row 4 (sheet row 5) and the first mismatch on A6, which is
             // where the summary link points.
             row += 3;
 
