@@ -147,8 +147,7 @@ namespace ACTS.ViewModel
                 OutputFolder += "\\";
 
             // verify the write permission for the output folder
-            var hasPermission = ReportWriter.HasFolderWritePermission(OutputFolder);
-            if (!hasPermission)
+            if (!ReportWriter.HasFolderWritePermission(OutputFolder))
             {
                 AddMessage($"Cannot create report in the output folder '{OutputFolder}'");
                 return;
@@ -266,7 +265,7 @@ namespace ACTS.ViewModel
             {
                 // File mode pairs by position; extra primary studies get null, and extra secondary
                 // ones are added later as unmatched.
-                Model.Study matchedStudy = i < SecondaryVM.Studies.Count ? SecondaryVM.Studies[i] : null;
+                Study matchedStudy = i < SecondaryVM.Studies.Count ? SecondaryVM.Studies[i] : null;
                 matchedStudies.Add(new StudyPair(matchedStudies.Count + 1, PrimaryVM.Studies[i], matchedStudy));
             }
             return matchedStudies;

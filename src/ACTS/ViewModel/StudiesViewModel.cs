@@ -55,16 +55,16 @@ namespace ACTS.ViewModel
 
         private string software;
         /// <summary>
-        /// st names the program whose studies this list holds and is worked into the header and
-        /// tooltip texts.
+        /// studyType names the program whose studies this list holds and is worked into the header
+        /// and tooltip texts.
         /// </summary>
-        public StudiesViewModel(string st)
+        public StudiesViewModel(string studyType)
         {
-            StudyType = st;
-            StudiesHeader = st + " Study Results for Comparison";
-            TooltipUp = "Move UP selected " + st + " study";
-            TooltipDown = "Move DOWN selected " + st + " study";
-            TooltipDelete = "Remove selected " + st + " study from the comparison list";
+            StudyType = studyType;
+            StudiesHeader = studyType + " Study Results for Comparison";
+            TooltipUp = "Move UP selected " + studyType + " study";
+            TooltipDown = "Move DOWN selected " + studyType + " study";
+            TooltipDelete = "Remove selected " + studyType + " study from the comparison list";
             Studies = new RadObservableCollection<Study>();
             // Keeps StudiesExist, ShowMoveButton, the list header and the Clear and Move commands
             // in step with every add, remove and move.
