@@ -96,7 +96,7 @@ namespace ACTS
                     // not keep the window referenced.
                     timer.Stop();
                     timer.Tick -= TimerTick;
-                    window?.Close();
+                    window.Close();
                 }
             }
         }
@@ -113,12 +113,12 @@ namespace ACTS
             var peHeader = Marshal.ReadInt32(instance, 0x3C);
             // Skipping the 4-byte signature and the Machine and NumberOfSections fields (4 bytes)
             // reaches TimeDateStamp, seconds since the Unix epoch.
-            var imageFileHeader = Marshal.ReadInt32(instance, peHeader + 8);
+            var linkerTimestamp = Marshal.ReadInt32(instance, peHeader + 8);
             var start = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
             // The date is in UTC; for example 1,600,000,000 seconds is mid-September 2020 UTC
             // before conversion.
-            return TimeZoneInfo.ConvertTimeFromUtc(start.AddSeconds(imageFileHeader), tzi ?? TimeZoneInfo.Local);
+            return TimeZoneInfo.ConvertTimeFromUtc(start.AddSeconds(linkerTimestamp), tzi ?? TimeZoneInfo.Local);
         }
 
         private void HelpButton_Click(object sender, RoutedEventArgs e)

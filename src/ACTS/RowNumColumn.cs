@@ -28,7 +28,7 @@ namespace ACTS
             base.OnPropertyChanged(args);
             // Subscribes only once the column is attached to a grid; before that DataControl is
             // null.
-            if (!(args.PropertyName == "DataControl") || DataControl == null)
+            if (args.PropertyName != "DataControl" || DataControl == null)
                 return;
 
             if (DataControl.Items != null)
