@@ -30,7 +30,7 @@ namespace ACTS.Model {
         /// </summary>
         public const string Failed = "NO";
 
-        //Results2 tolerance comes from this StackOverflow thread
+        //Results tolerance comes from this StackOverflow thread
         //https://stackoverflow.com/questions/2411392/double-value-compare-with-epsilon
         /// <summary>
         /// Tolerance that will be allowed when comparing two receiver results
